@@ -278,6 +278,13 @@ namespace DrareTro.Launcher
         }
     }
 
+    public enum BetaPhase
+    {
+        Running,
+        Announced,
+        Ended
+    }
+
     [DataContract]
     public sealed class LauncherRelease
     {
