@@ -31,13 +31,16 @@ namespace DrareTro.Launcher
             }
         }
 
+        public static bool IsNewer(LauncherRelease release)
+            => release != null && Version.TryParse(release.Version, out var offered) && offered > Version.Parse(CurrentVersion);
+
         /// <summary>
         /// True when the launcher at <paramref name="ownPath"/> was replaced and has to be started
         /// again; false when the release has no newer launcher.
         /// </summary>
         public static async Task<bool> UpdateAsync(LauncherRelease release, ReleaseSource source, string ownPath, CancellationToken cancel)
         {
-            if (release == null || !Version.TryParse(release.Version, out var offered) || offered <= Version.Parse(CurrentVersion))
+            if (!IsNewer(release))
                 return false;
 
             var data = await source.GetAsync(release.File, null, cancel).ConfigureAwait(false);
