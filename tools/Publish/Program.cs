@@ -35,8 +35,9 @@ try
     if (options.BuildDir == null || options.OutDir == null || options.Version == null)
         throw new ArgumentException("Usage: Publish --new-key <file> | --build-dir <folder> --out-dir <folder> --version <x.y.z> --key <file> [more options: README.md]");
     var betaEnds = Value("--beta-ends");
-    if (betaEnds != null || Array.IndexOf(args, "--beta-ended") >= 0)
-        options.BetaEnd = new BetaEnd { EndsAt = betaEnds, Ended = Array.IndexOf(args, "--beta-ended") >= 0, Next = Value("--beta-next") };
+    var betaEnded = Array.IndexOf(args, "--beta-ended") >= 0;
+    if (betaEnds != null || betaEnded)
+        options.BetaEnd = new BetaEnd { EndsAt = betaEnds, Ended = betaEnded, Next = Value("--beta-next") };
     for (var i = 0; i + 1 < args.Length; i++)
         if (args[i] == "--exclude")
             options.Excludes.Add(args[i + 1]);
