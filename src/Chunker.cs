@@ -70,10 +70,11 @@ namespace DrareTro.Launcher
         private static int Boundary(byte[] data, int length)
         {
             ulong hash = 0;
-            for (var i = 0; i < length; i++)
+            // Each byte shifts the older ones one bit further up, so after 64 bytes they have
+            // left the hash: it depends on the last 64 bytes alone, and so hashing can start 64
+            // bytes before the first place a boundary may fall.
+            for (var i = Math.Max(0, MinSize - 64); i < length; i++)
             {
-                // Each byte shifts the older ones one bit further up, so after 64 bytes they
-                // have left the hash: it depends on the last 64 bytes alone.
                 hash = (hash << 1) + Gear[data[i]];
                 if (i >= MinSize && (hash & BoundaryMask) == 0)
                     return i + 1;
