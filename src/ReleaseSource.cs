@@ -24,6 +24,7 @@ namespace DrareTro.Launcher
             if (!IsAllowedAddress(address))
                 throw new ArgumentException(
                     "Not a release address the launcher takes (https, a folder, or http on this PC only): " + address);
+            address = address.Trim();
             // Only http and https count as web; any other accepted address is read as a folder.
             isWeb = address.StartsWith("http://", StringComparison.OrdinalIgnoreCase) ||
                     address.StartsWith("https://", StringComparison.OrdinalIgnoreCase);

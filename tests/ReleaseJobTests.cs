@@ -133,6 +133,8 @@ namespace DrareTro.Launcher.Tests
 
             Assert.Equal("1.0.0", manifest.Version);
             Assert.True(clock.Elapsed < TimeSpan.FromSeconds(2), "a missing file is not retried");
+            using var typed = new ReleaseSource($" http://127.0.0.1:{port} ");
+            Assert.Equal("1.0.0", (await w.Updater(typed).FetchManifestAsync(CancellationToken.None)).Version);
         }
 
         [Fact]
