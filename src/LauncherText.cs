@@ -81,9 +81,8 @@ namespace DrareTro.Launcher
                 if (IsSupported(two)) return two;
             }
 
-            // This literal and Fallback are the same code. Keep them equal, or Resolve could
-            // settle on a language other than the one Get falls back to.
-            return "en";
+            // The same language Get falls back to.
+            return Fallback;
         }
 
         /// <summary>
