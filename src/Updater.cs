@@ -266,9 +266,7 @@ namespace DrareTro.Launcher
         {
             // A job whose .nsnew exists already holds its full size on disk, so only files not yet
             // begun are counted. The headroom is 64 MiB.
-            long keep   = plan.Jobs.Where(j => !File.Exists(j.TempPath)).Sum(j => j.File.Size);
-            long staged = 64L * 1024 * 1024;                                                       // headroom
-            return keep + staged;
+            return plan.Jobs.Where(j => !File.Exists(j.TempPath)).Sum(j => j.File.Size) + 64L * 1024 * 1024;
         }
 
         public long SpaceFree()
