@@ -326,7 +326,7 @@ namespace DrareTro.Launcher
                 var report = new UpdateProgress { Phase = UpdatePhase.Reusing, Total = plan.ReuseBytes };
                 var failed = new Dictionary<string, ManifestChunk>(StringComparer.Ordinal);
                 // One read stream is opened per source file and shared by all its chunks.
-                var read   = new Dictionary<string, FileStream>(StringComparer.OrdinalIgnoreCase);
+                var inputs = new Dictionary<string, FileStream>(StringComparer.OrdinalIgnoreCase);
                 try
                 {
                     foreach (var job in plan.Jobs)
@@ -339,10 +339,10 @@ namespace DrareTro.Launcher
                                 continue;
 
                             cancel.ThrowIfCancellationRequested();
-                            if (!read.TryGetValue(from.FullPath, out var input))
+                            if (!inputs.TryGetValue(from.FullPath, out var input))
                             {
                                 input = new FileStream(from.FullPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 64 * 1024);
-                                read[from.FullPath] = input;
+                                inputs[from.FullPath] = input;
                             }
 
                             byte[] bytes = new byte[from.Size];
@@ -362,7 +362,7 @@ namespace DrareTro.Launcher
                 }
                 finally
                 {
-                    foreach (var input in read.Values)
+                    foreach (var input in inputs.Values)
                         input.Dispose();
                 }
 
@@ -509,7 +509,7 @@ namespace DrareTro.Launcher
             // token cancels them too.
             var stop   = CancellationTokenSource.CreateLinkedTokenSource(cancel);
             var queue  = new Queue<string>(targets.Keys);
-            var lock2  = new object();
+            var queueLock = new object();
             Exception failure = null;
 
             async Task Worker()
@@ -517,7 +517,7 @@ namespace DrareTro.Launcher
                 while (true)
                 {
                     string hash;
-                    lock (lock2)
+                    lock (queueLock)
                     {
                         if (queue.Count == 0)
                             break;
